@@ -1,0 +1,81 @@
+using System;
+using System.Data;
+using System.Text;
+using System.ServiceModel;
+using OnPremiseOrderProcess;
+
+namespace FoodServerIPUpdater
+{
+   /// <summary>
+   /// WCF service exposed through the relay host. Each cloud-relayed order arrives here.
+   /// </summary>
+   public class OrderManager:IOrderManager
+    {
+        /// <summary>
+        /// Sends the order as UTF-16 to local port 9100, followed by the &lt;data_end&gt; marker.
+        /// Returns 1 on success and 0 otherwise. Failures are never thrown to the caller.
+        /// </summary>
+        public int ProcessOrder(string ordeString)
+        {
+            bool success = false;
+            try
+            {
+                ClientSocket client = new ClientSocket();
+                client.Connect("127.0.0.1", 9100);
+                byte[] data = Encoding.Unicode.GetBytes(ordeString);
+                client.Send(data);
+                client.Send(Encoding.Unicode.GetBytes("<data_end>"));
+                System.Threading.Thread.Sleep(500);
+                success = true;
+                client.Disconnect();
+            }
+            catch(Exception ex)
+            {
+            }
+            System.Threading.Thread.Sleep(500);
+            bool opport10 = false;
+            ClientSocket client10 = new ClientSocket();
+            try
+            {
+                client10.Connect("127.0.0.1", 4000);
+                opport10=true;
+            }
+            catch (Exception ex2)
+            {
+            }
+            // If something answers on port 4000, a successful send no longer counts. Only a reply
+            // of exactly "Printed" makes the result 1.
+            if (opport10)
+            {
+                success = false;
+                client10.Send(new byte[2] { 27, (byte)64 });
+                client10.Send(Encoding.Unicode.GetBytes("<data_end>"));
+                byte[] data;
+                client10.Receive(out data);
+                client10.Disconnect();
+                try
+                {
+                    string recived = Encoding.Unicode.GetString(data);
+                    if (recived == "Printed")
+                        success = true;
+                }
+                catch(Exception ex)
+                {
+                    
+                }
+            }
+            if (success)
+                return 1;
+            else
+                return 0;
+        }
+
+        /// <summary>
+        /// Always 1, so a caller can tell that the relay path reaches this host.
+        /// </summary>
+        public int ConnectionCheck()
+        {
+            return 1;
+        }
+    }
+}
