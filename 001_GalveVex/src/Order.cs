@@ -179,18 +179,23 @@ namespace GalveVex
         {
             get
             {
-                // Each read returns a fresh collection that always enumerates nothing, whatever
-                // OrderDetails holds.
-                return new MyColl();
+                // Each read returns a fresh collection over OrderDetails.
+                return new MyColl(_OrderDetails);
             }
         }
     }
 
     public class MyColl : System.Collections.IEnumerable
     {
+        List<OrderDetail> _List;
+
+        public MyColl(List<OrderDetail> list)
+        {
+            _List = list;
+        }
+
         public System.Collections.IEnumerator GetEnumerator()
         {
-            List<OrderDetail> _List = new List<OrderDetail>();
             return _List.GetEnumerator();
         }
 

@@ -61,6 +61,7 @@ namespace RedirectPrintout
             this.label12 = new System.Windows.Forms.Label();
             this.FromDate = new System.Windows.Forms.DateTimePicker();
             this.ToDate = new System.Windows.Forms.DateTimePicker();
+            this.RemoveBtn = new System.Windows.Forms.Button();
             this.MenuInTray.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -334,6 +335,8 @@ namespace RedirectPrintout
             // 
             // MinimizeIcon
             // 
+            this.MinimizeIcon.ContextMenuStrip = this.MenuInTray;
+            this.MinimizeIcon.Icon = this.Icon;
             this.MinimizeIcon.Text = "notifyIcon1";
             this.MinimizeIcon.Visible = true;
             this.MinimizeIcon.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.MinimizeIcon_MouseDoubleClick);
@@ -433,11 +436,22 @@ namespace RedirectPrintout
             this.ToDate.Size = new System.Drawing.Size(200, 20);
             this.ToDate.TabIndex = 40;
             // 
+            // RemoveBtn
+            // 
+            this.RemoveBtn.Location = new System.Drawing.Point(323, 476);
+            this.RemoveBtn.Name = "RemoveBtn";
+            this.RemoveBtn.Size = new System.Drawing.Size(212, 24);
+            this.RemoveBtn.TabIndex = 41;
+            this.RemoveBtn.Text = "Remove services";
+            this.RemoveBtn.UseVisualStyleBackColor = true;
+            this.RemoveBtn.Click += new System.EventHandler(this.RemoveBtn_Click);
+            // 
             // Form1
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(546, 504);
+            this.Controls.Add(this.RemoveBtn);
             this.Controls.Add(this.ToDate);
             this.Controls.Add(this.FromDate);
             this.Controls.Add(this.textBox1);
@@ -533,5 +547,6 @@ namespace RedirectPrintout
         private System.Windows.Forms.Label label12;
         private System.Windows.Forms.DateTimePicker FromDate;
         private System.Windows.Forms.DateTimePicker ToDate;
+        private System.Windows.Forms.Button RemoveBtn;
     }
 }

@@ -241,14 +241,15 @@ namespace RedirectPrintout
                 {
                     if(dt.Date <= ToDate.Value.Date)
                     {
-                        ListViewItem iteml = new ListViewItem();
-                        iteml.Text = fl.Name;
-                        // Columns are Code (file name), Client (left empty) and Date (write time
-                        // in the current culture).
-                        iteml.SubItems.Add("");
-                        iteml.SubItems.Add(dt.ToString());
                         System.Xml.XmlDocument doc = new XmlDocument();
                         doc.Load(fl.FullName);
+                        ListViewItem iteml = new ListViewItem();
+                        iteml.Text = fl.Name;
+                        // Columns are Code (file name), Client (the order's ClientName) and Date
+                        // (write time in the current culture).
+                        XmlNode clientName = doc.DocumentElement.SelectSingleNode("Order/@ClientName");
+                        iteml.SubItems.Add(clientName == null ? "" : clientName.Value);
+                        iteml.SubItems.Add(dt.ToString());
                         // The parsed document is kept on the item. PrintBtn_Click and
                         // OrderList_SelectedIndexChanged read it from here rather than from disk.
                         iteml.Tag = doc;
@@ -270,7 +271,7 @@ namespace RedirectPrintout
 
         public bool IsSameVersion(string fileName, string fileName2)
         {
-            bool same = true;
+            bool same = false;
             try
             {
                 if (Assembly.LoadFile(fileName).GetName().Version.ToString() ==
@@ -504,7 +505,7 @@ namespace RedirectPrintout
             if(BrowseForFolder.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
                 FolderForData(BrowseForFolder.SelectedPath);
-                DataFolder = BrowseForFolder.SelectedPath;
+                DataFolder = FolderPath.Text = BrowseForFolder.SelectedPath;
             }
         }
 
@@ -554,7 +555,7 @@ namespace RedirectPrintout
 
         private void printMenuItem_Click(object sender, EventArgs e)
         {
-            
+            PrintBtn_Click(sender, e);
         }
 
         private void OrderList_MouseUp(object sender, MouseEventArgs e)
@@ -650,13 +651,13 @@ namespace RedirectPrintout
             StopService("Zaldavex Forward Printout");
             StopService("Zaldavex Food server ip updater");
             Process process = new Process();
-            process.StartInfo = new ProcessStartInfo(DataFolder + "\\ForwardPrinting.exe", "-u");
+            process.StartInfo = new ProcessStartInfo(AppDomain.CurrentDomain.BaseDirectory + "\\ForwardPrinting.exe", "-u");
             process.Start();
             process.WaitForExit();
 
 
             Process process2 = new Process();
-            process2.StartInfo = new ProcessStartInfo(DataFolder + "\\FoodServerIPUpdater.exe", "-u");
+            process2.StartInfo = new ProcessStartInfo(AppDomain.CurrentDomain.BaseDirectory + "\\FoodServerIPUpdater.exe", "-u");
             process2.Start();
             process2.WaitForExit();
         }

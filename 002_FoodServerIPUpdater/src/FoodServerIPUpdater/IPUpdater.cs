@@ -11,6 +11,7 @@ using System.Threading;
 using System.Runtime.InteropServices;
 using System.Diagnostics;
 using FoodServerIPUpdater.AlriNoService;
+using RedirectPrintout.AlriNoService;
 using SoftwareLocker;
 
 namespace FoodServerIPUpdater
@@ -23,7 +24,7 @@ namespace FoodServerIPUpdater
     /// </summary>
     public class IPUpdater : System.ServiceProcess.ServiceBase
     {
-        static string ServerURL = "http://orders-relay.example/AlriNoService.svc";
+        static string ServerURL = System.Configuration.ConfigurationManager.AppSettings["ServerURL"] ?? "http://orders-relay.example/AlriNoService.svc";
         private AlriNoService.AlriNoService ServiceAlriNo;
 
         private System.ComponentModel.IContainer components = null;
@@ -79,14 +80,14 @@ namespace FoodServerIPUpdater
                     AppRegistryKey regKey =
                         AppRegistry
                         .GetAppRegistryKey("ZaldavexSoftware", "ForwardPrintOut")
-                        .OpenSubKey(@"Software\ZaldavexSoftware\FoodServerIPUpdater", true);
+                        .OpenSubKey(@"Software\ZaldavexSoftware\ForwardPrintOut", true);
                     // A null from OpenSubKey falls back to CreateSubKey, so SetValue below always
                     // has a key to write to.
                     if (regKey == null)
                         regKey =
                             AppRegistry
                             .GetAppRegistryKey("ZaldavexSoftware", "ForwardPrintOut")
-                            .CreateSubKey(@"Software\ZaldavexSoftware\FoodServerIPUpdater");
+                            .CreateSubKey(@"Software\ZaldavexSoftware\ForwardPrintOut");
                     regKey.SetValue("CurrentIP", _CurrentIP);
                 }
             }

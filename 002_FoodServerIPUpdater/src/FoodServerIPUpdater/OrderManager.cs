@@ -3,6 +3,7 @@ using System.Data;
 using System.Text;
 using System.ServiceModel;
 using OnPremiseOrderProcess;
+using AlriNoAzure;
 
 namespace FoodServerIPUpdater
 {

@@ -37,8 +37,9 @@ namespace SoftwareLocker
             if (!Directory.Exists(configPath)) Directory.CreateDirectory(configPath);
             XmlDocument doc = new XmlDocument();
             doc.LoadXml("<Main/>");
-            if (File.Exists(configPath + "\\" + appName)) doc.Load(configPath + "\\" + appName);
-            else doc.Save(configPath + "\\" + appName);
+            // A new file is loaded after saving, so the document has the BaseURI that the saves use.
+            if (!File.Exists(configPath + "\\" + appName)) doc.Save(configPath + "\\" + appName);
+            doc.Load(configPath + "\\" + appName);
             return new AppRegistryKey(doc.DocumentElement);
         }
     }
@@ -61,7 +62,7 @@ namespace SoftwareLocker
                 if (element == null) element = subElement.AppendChild(subElement.OwnerDocument.CreateElement(name)) as XmlElement;
                 subElement = element;
             }
-            subElement.OwnerDocument.Save(subElement.OwnerDocument.BaseURI.Substring(8));
+            subElement.OwnerDocument.Save(new Uri(subElement.OwnerDocument.BaseURI).LocalPath);
             return new AppRegistryKey(subElement);
         }
         public AppRegistryKey OpenSubKey(string subkey, bool write)
@@ -90,7 +91,7 @@ namespace SoftwareLocker
             if (element == null) element = DocElement.AppendChild(DocElement.OwnerDocument.CreateElement(name)) as XmlElement;
             element.SetAttribute("Value", value.ToString());
             element.SetAttribute("Type", value.GetType().FullName);
-            element.OwnerDocument.Save(element.OwnerDocument.BaseURI.Substring(8));
+            element.OwnerDocument.Save(new Uri(element.OwnerDocument.BaseURI).LocalPath);
         }
 
         public object GetValue(string name)
