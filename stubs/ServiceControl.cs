@@ -89,6 +89,16 @@ namespace System.ServiceProcess
         }
     }
 
+    /// <summary>
+    /// The account a service runs under means nothing to this stand-in.
+    /// </summary>
+    internal class ServiceProcessInstaller : Installer
+    {
+        public ServiceAccount Account { get; set; }
+        public string Password { get; set; }
+        public string Username { get; set; }
+    }
+
     internal class ServiceInstaller : Installer
     {
         public string Description { get; set; }

@@ -31,6 +31,5 @@ static class Program
         client.Receive(out reply);
         Console.WriteLine("Reply: " + Encoding.Unicode.GetString(reply));
         client.Disconnect();
-        server.Stop();
     }
 }

@@ -192,7 +192,8 @@ namespace CoverageServer
                                 }
                                 else
                                 {
-                                    Thread.Sleep(10);
+                                    // Waiting releases the lock, so the receive callback can store BytesRead.
+                                    Monitor.Wait(this, 10);
                                 }
 
                             }
