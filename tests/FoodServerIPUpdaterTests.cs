@@ -127,8 +127,23 @@ public static class PrintPorts
 {
     public static readonly int ResultWithNothingListening;
     public static readonly int ResultWithOnly9100;
-    public static readonly List<string> Orders = new List<string>();
-    public static string Answer = "Printed";
+    public static List<string> Orders { get { return PortState.Orders; } }
+
+    public static string Answer
+    {
+        get { return PortState.Answer; }
+        set { PortState.Answer = value; }
+    }
+
+    /// <summary>
+    /// What the servers' handlers touch, apart from the class whose initializer starts them.
+    /// </summary>
+    static class PortState
+    {
+        public static readonly List<string> Orders = new List<string>();
+        public static volatile string Answer = "Printed";
+        public static volatile bool Listening9100, Listening4000;
+    }
 
     static PrintPorts()
     {
@@ -136,18 +151,29 @@ public static class PrintPorts
         ServerSocket orders = new ServerSocket(true, false);
         orders.Notify += (command, data) =>
         {
-            if (command == NotifyCommand.ReceivedData) lock (Orders) Orders.Add(Encoding.Unicode.GetString((byte[])data));
+            PortState.Listening9100 = command == NotifyCommand.Listen;
+            if (command == NotifyCommand.ReceivedData) lock (PortState.Orders) PortState.Orders.Add(Encoding.Unicode.GetString((byte[])data));
         };
         orders.Start(9100);
-        Thread.Sleep(500);
+        Assert.True(Sandbox.Eventually(() => PortState.Listening9100));
         ResultWithOnly9100 = new OrderManager().ProcessOrder("<Orders/>");
         ServerSocket printer = new ServerSocket(true, false);
         printer.Notify += (command, data) =>
         {
-            if (command == NotifyCommand.ReceivedData) printer.Responce(Answer);
+            PortState.Listening4000 = command == NotifyCommand.Listen;
+            if (command == NotifyCommand.ReceivedData) printer.Responce(PortState.Answer);
         };
         printer.Start(4000);
-        Thread.Sleep(500);
+        WaitListening();
+    }
+
+    /// <summary>
+    /// Mono's thread pool adds a thread only every half second while each ServerSocket holds one,
+    /// so a server may take a while to listen again after its client has left.
+    /// </summary>
+    public static void WaitListening()
+    {
+        Assert.True(Sandbox.Eventually(() => PortState.Listening9100 && PortState.Listening4000));
     }
 }
 
@@ -328,11 +354,13 @@ public class FoodServerIPUpdaterTests
         Assert.Equal(0, PrintPorts.ResultWithNothingListening);
         Assert.Equal(1, PrintPorts.ResultWithOnly9100);
         PrintPorts.Answer = "Printed";
+        PrintPorts.WaitListening();
         Assert.Equal(1, new OrderManager().ProcessOrder("<Orders><Order ClientName='Eleni'/></Orders>"));
         lock (PrintPorts.Orders) Assert.Contains("<Orders><Order ClientName='Eleni'/></Orders>", PrintPorts.Orders);
         PrintPorts.Answer = "Out of paper";
         try
         {
+            PrintPorts.WaitListening();
             Assert.Equal(0, new OrderManager().ProcessOrder("<Orders/>"));
         }
         finally

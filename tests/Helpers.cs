@@ -67,11 +67,11 @@ public sealed class Sandbox : IDisposable
     }
 
     /// <summary>
-    /// Waits up to five seconds for the condition.
+    /// Waits up to ten seconds for the condition.
     /// </summary>
     public static bool Eventually(Func<bool> condition)
     {
-        for (int i = 0; i < 50 && !condition(); i++) Thread.Sleep(100);
+        for (int i = 0; i < 100 && !condition(); i++) Thread.Sleep(100);
         return condition();
     }
 }
