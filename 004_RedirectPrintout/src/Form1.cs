@@ -547,8 +547,8 @@ namespace RedirectPrintout
         {
             if (ToDate.Text != DateTime.Now.Date.ToLongDateString())
             {
-                ToDate.Text = DateTime.Now.Date.ToString();
-                FromDate.Text = (DateTime.Now.Date - TimeSpan.FromDays(1)).ToString();
+                ToDate.Value = DateTime.Now.Date;
+                FromDate.Value = DateTime.Now.Date - TimeSpan.FromDays(1);
             }
             LoadList();
         }
