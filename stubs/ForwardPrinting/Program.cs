@@ -19,14 +19,17 @@ namespace ForwardPrinting
         static void Main(string[] args)
         {
             ServiceInstaller installer = new ServiceInstaller { ServiceName = "Zaldavex Forward Printout" };
-            if (args.Length > 0 && args[0] == "-i")
+            if (args.Length > 0 && (args[0] == "-i" || args[0] == "-u"))
             {
-                installer.Install(new Hashtable());
-                return;
-            }
-            if (args.Length > 0 && args[0] == "-u")
-            {
-                installer.Uninstall(null);
+                try
+                {
+                    if (args[0] == "-i") installer.Install(new Hashtable());
+                    else installer.Uninstall(null);
+                }
+                catch (InvalidOperationException ex)
+                {
+                    Console.Error.WriteLine(ex.Message);
+                }
                 return;
             }
             ServerSocket orders = new ServerSocket(true, false);
