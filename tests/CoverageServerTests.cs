@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Text;
 using System.Threading;
 using AlriNoAzure;
@@ -70,6 +71,41 @@ public class CoverageServerTests
             udp.Send(message, message.Length, "127.0.0.1", 9302);
         }
         Assert.True(Sandbox.Eventually(() => { lock (received) return received.Contains("over udp"); }));
+    }
+
+    [Fact]
+    public void ServerSocket_StaysStoppedAfterStopAndListensAgainAfterStart()
+    {
+        List<string> events = new List<string>();
+        ServerSocket server = new ServerSocket(true, false);
+        server.Notify += (command, data) =>
+        {
+            lock (events) events.Add(command + (data is byte[] ? ":" + Encoding.Unicode.GetString((byte[])data) : ""));
+        };
+        // Listen runs as Start runs it, on a thread where the test sees what leaves it
+        // (the test host ignores exceptions that leave pool threads).
+        typeof(ServerSocket).GetField("_port", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(server, 9304);
+        Exception escaped = null;
+        Thread listening = new Thread(() =>
+        {
+            try { typeof(ServerSocket).GetMethod("Listen", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(server, new object[] { null }); }
+            catch (TargetInvocationException e) { escaped = e.InnerException; }
+        });
+        listening.Start();
+        Assert.True(Sandbox.Eventually(() => { lock (events) return events.Contains("Listen"); }));
+        Thread.Sleep(500);
+        server.Stop();
+        Assert.True(listening.Join(5000));
+        Assert.Null(escaped);
+        Assert.Throws<SocketException>(() => new ClientSocket().Connect("127.0.0.1", 9304));
+
+        server.Start(9304);
+        Assert.True(Sandbox.Eventually(() => { lock (events) return events.FindAll(e => e == "Listen").Count == 2; }));
+        ClientSocket client = new ClientSocket();
+        client.Connect("127.0.0.1", 9304);
+        client.Send(Unicode("after restart<data_end>"));
+        Assert.True(Sandbox.Eventually(() => { lock (events) return events.Contains("ReceivedData:after restart"); }));
+        client.Disconnect();
     }
 
     [Fact]

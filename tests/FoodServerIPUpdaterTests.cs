@@ -180,7 +180,8 @@ public static class PrintPorts
 public class FoodServerIPUpdaterTests
 {
     const string PrintService = "Zaldavex Forward Printout";
-    static readonly DateTime Open = DateTime.Now.AddHours(-1), Close = DateTime.Now.AddHours(1);
+    // Hours that hold all of today, whatever the time the tests run at.
+    static readonly DateTime Open = DateTime.Today, Close = DateTime.Today.AddSeconds(86399);
 
     [Fact]
     public void Program_InstallsAndUninstallsTheService()
@@ -280,12 +281,13 @@ public class FoodServerIPUpdaterTests
         {
             Dictionary<string, FoodServerData> data = updater.Field<Dictionary<string, FoodServerData>>("FoodServersData");
             Dictionary<string, FoodServerConnectionData> connection = updater.Field<Dictionary<string, FoodServerConnectionData>>("FoodServersConnectionData");
-            DateTime now = DateTime.Now;
-            data["inside"] = new FoodServerData { OutOfOperationTime = true, OperationTimeStart = now.AddMinutes(-30), OperationTimeStop = now.AddMinutes(30) };
-            data["outside"] = new FoodServerData { OutOfOperationTime = true, OperationTimeStart = now.AddMinutes(30), OperationTimeStop = now.AddMinutes(90) };
+            DateTime today = DateTime.Today;
+            DateTime otherHalfOfTheDay = today.AddHours(DateTime.Now.Hour < 12 ? 13 : 1);
+            data["inside"] = new FoodServerData { OutOfOperationTime = true, OperationTimeStart = today, OperationTimeStop = today.AddSeconds(86399) };
+            data["outside"] = new FoodServerData { OutOfOperationTime = true, OperationTimeStart = otherHalfOfTheDay, OperationTimeStop = otherHalfOfTheDay.AddHours(1) };
             // Stop before start: the hours run through midnight, so now lies inside them.
-            data["overnight"] = new FoodServerData { OutOfOperationTime = true, OperationTimeStart = now.AddMinutes(-30), OperationTimeStop = now.AddMinutes(-60) };
-            data["always"] = new FoodServerData { OutOfOperationTime = false, OperationTimeStart = now.AddMinutes(30), OperationTimeStop = now.AddMinutes(90) };
+            data["overnight"] = new FoodServerData { OutOfOperationTime = true, OperationTimeStart = today.AddSeconds(1), OperationTimeStop = today };
+            data["always"] = new FoodServerData { OutOfOperationTime = false, OperationTimeStart = otherHalfOfTheDay, OperationTimeStop = otherHalfOfTheDay.AddHours(1) };
             data["tested"] = data["outside"];
             connection["tested"] = new FoodServerConnectionData { ConnectionWithServerTest = true };
             connection["nodata"] = new FoodServerConnectionData { ConnectionWithServerTest = false };

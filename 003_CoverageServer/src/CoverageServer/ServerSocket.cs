@@ -57,6 +57,9 @@ namespace CoverageServer
 
         public void Stop()
         {
+            // Cleared first: a Listen that wakes while the sockets close sees that it was stopped.
+            Socket listen = _listen;
+            _listen = null;
             if (_socket != null)
             {
                 if (_socket.Connected) _socket.Shutdown(SocketShutdown.Both);
@@ -64,10 +67,9 @@ namespace CoverageServer
                 _socket = null;
                 RaiseNotifyEvent(NotifyCommand.Disconnected, null);
             }
-            if (_listen != null)
+            if (listen != null)
             {
-                _listen.Close();
-                _listen = null;
+                listen.Close();
             }
         }
 
@@ -96,6 +98,7 @@ namespace CoverageServer
             const int bufferSize_ = 1024;
 
             bool KeepGoing=false;
+            Socket listen = null;
 
             IPHostEntry localhost = null;
             if (LoopBack)
@@ -142,6 +145,7 @@ namespace CoverageServer
                 {
                     _listen = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
                 }
+                listen = _listen;
 
                 _listen.Blocking = true;
                 _listen.Bind(localEndPoint);
@@ -185,7 +189,7 @@ namespace CoverageServer
                             lock (this)
                             {
                                 
-                                if (BytesRead >= 0)
+                                if (BytesRead >= 0 || _listen != listen)
                                 {
                                     bytesRead = BytesRead;
                                     break;
@@ -214,6 +218,7 @@ namespace CoverageServer
                         }
                         else
                         {
+                            if (_listen != listen) return; // Stopped by the caller: it stays stopped.
                             _listen.Close();
                             Restart();
                             KeepGoing = true;
@@ -232,7 +237,7 @@ namespace CoverageServer
             }
             catch (Exception ex)
             {
-                if(!KeepGoing)
+                if(!KeepGoing && _listen == listen)
                 {
                     _listen.Close();
                     Restart();
