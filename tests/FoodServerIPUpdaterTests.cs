@@ -182,6 +182,8 @@ public class FoodServerIPUpdaterTests
     const string PrintService = "Zaldavex Forward Printout";
     // Hours that hold all of today, whatever the time the tests run at.
     static readonly DateTime Open = DateTime.Today, Close = DateTime.Today.AddSeconds(86399);
+    // An hour in the other half of today: hours from it to an hour later don't hold now.
+    static readonly DateTime OtherHalfOfTheDay = DateTime.Today.AddHours(DateTime.Now.Hour < 12 ? 13 : 1);
 
     [Fact]
     public void Program_InstallsAndUninstallsTheService()
@@ -282,12 +284,13 @@ public class FoodServerIPUpdaterTests
             Dictionary<string, FoodServerData> data = updater.Field<Dictionary<string, FoodServerData>>("FoodServersData");
             Dictionary<string, FoodServerConnectionData> connection = updater.Field<Dictionary<string, FoodServerConnectionData>>("FoodServersConnectionData");
             DateTime today = DateTime.Today;
-            DateTime otherHalfOfTheDay = today.AddHours(DateTime.Now.Hour < 12 ? 13 : 1);
             data["inside"] = new FoodServerData { OutOfOperationTime = true, OperationTimeStart = today, OperationTimeStop = today.AddSeconds(86399) };
-            data["outside"] = new FoodServerData { OutOfOperationTime = true, OperationTimeStart = otherHalfOfTheDay, OperationTimeStop = otherHalfOfTheDay.AddHours(1) };
-            // Stop before start: the hours run through midnight, so now lies inside them.
+            data["outside"] = new FoodServerData { OutOfOperationTime = true, OperationTimeStart = OtherHalfOfTheDay, OperationTimeStop = OtherHalfOfTheDay.AddHours(1) };
+            // Stop before start: the hours run through midnight, and now lies after the start, before midnight.
             data["overnight"] = new FoodServerData { OutOfOperationTime = true, OperationTimeStart = today.AddSeconds(1), OperationTimeStop = today };
-            data["always"] = new FoodServerData { OutOfOperationTime = false, OperationTimeStart = otherHalfOfTheDay, OperationTimeStop = otherHalfOfTheDay.AddHours(1) };
+            // Through midnight again, and now lies after midnight, before the stop.
+            data["aftermidnight"] = new FoodServerData { OutOfOperationTime = true, OperationTimeStart = today.AddSeconds(86399), OperationTimeStop = today.AddSeconds(86398) };
+            data["always"] = new FoodServerData { OutOfOperationTime = false, OperationTimeStart = OtherHalfOfTheDay, OperationTimeStop = OtherHalfOfTheDay.AddHours(1) };
             data["tested"] = data["outside"];
             connection["tested"] = new FoodServerConnectionData { ConnectionWithServerTest = true };
             connection["nodata"] = new FoodServerConnectionData { ConnectionWithServerTest = false };
@@ -296,6 +299,7 @@ public class FoodServerIPUpdaterTests
             Assert.True(subscribed("inside"));
             Assert.False(subscribed("outside"));
             Assert.True(subscribed("overnight"));
+            Assert.True(subscribed("aftermidnight"));
             Assert.True(subscribed("always"));
             Assert.True(subscribed("tested"));
             Assert.False(subscribed("nodata"));
@@ -329,7 +333,7 @@ public class FoodServerIPUpdaterTests
             Assert.True(Sandbox.Eventually(() => sandbox.Log.Contains("Service bus activated")));
             Assert.Equal(1, ConnectionCheck("1001"));
 
-            platform.Write(PlatformStandIn.FoodServer("1001", "127.0.0.1", 0, true, Close, Close.AddHours(1)));
+            platform.Write(PlatformStandIn.FoodServer("1001", "127.0.0.1", 0, true, OtherHalfOfTheDay, OtherHalfOfTheDay.AddHours(1)));
             updater.UpdatePass();
             Assert.True(Sandbox.Eventually(() => updater.Field<ServiceHost>("sh") == null));
             Assert.ThrowsAny<Exception>(() => ConnectionCheck("1001"));

@@ -574,11 +574,11 @@ namespace FoodServerIPUpdater
                         FoodServersData[foodServerID].OperationTimeStop.Hour,
                         FoodServersData[foodServerID].OperationTimeStop.Minute,
                         FoodServersData[foodServerID].OperationTimeStop.Second);
-                    // Hours that cross midnight move the stop to the next day. For example, a
-                    // 22:00 start and 02:00 stop become today 22:00 to tomorrow 02:00. Both ends
-                    // are exclusive.
+                    // Hours that cross midnight hold after the start and before the stop. For
+                    // example, a 22:00 start and 02:00 stop hold from 22:00 until midnight and
+                    // from midnight until 02:00. Both ends are exclusive.
                     if (timeStop < timeStart)
-                        timeStop += TimeSpan.FromDays(1);
+                        return (DateTime.Now > timeStart) || (DateTime.Now < timeStop);
                     if ((DateTime.Now > timeStart) && (DateTime.Now < timeStop))
                         return true;
                     else
