@@ -82,6 +82,11 @@ namespace System.Diagnostics
                 File.WriteAllText(LogFile(Source), "");
             }
         }
+
+        public void Dispose()
+        {
+            // Holds no handle: each entry opens and closes its file.
+        }
     }
 }
 

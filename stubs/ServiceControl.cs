@@ -81,6 +81,11 @@ namespace System.ServiceProcess
             }
         }
 
+        public void Dispose()
+        {
+            // Holds no handle: each call reads or writes the status file.
+        }
+
         public static ServiceController[] GetServices()
         {
             return Directory.GetFiles(Folder, "*.status")

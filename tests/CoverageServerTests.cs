@@ -18,7 +18,7 @@ public class CoverageServerTests
     }
 
     [Fact]
-    public void ServerSocket_GathersASplitMessageAnswersItAndServesTheNextClient()
+    public void ServerSocket_GathersASplitMessageAnswersItAndServesTheNextClient_OnLoopbackOnly()
     {
         List<string> events = new List<string>();
         ServerSocket server = new ServerSocket(true, false);
@@ -29,6 +29,7 @@ public class CoverageServerTests
         };
         server.Start(9301);
         Assert.True(Sandbox.Eventually(() => events.Contains("Listen")));
+        Assert.Throws<SocketException>(() => new ClientSocket().Connect("127.0.0.2", 9301));
 
         ClientSocket client = new ClientSocket();
         client.Connect("127.0.0.1", 9301);
@@ -52,6 +53,18 @@ public class CoverageServerTests
         lock (events)
             Assert.Equal(new[] { "Listen", "Connected", "ReceivedData:first part, second part", "Disconnected", "Listen", "Connected", "ReceivedData:again" },
                 events.GetRange(0, 7));
+
+        // A client that pauses past the receive wait mid-message is dropped, and what was read is not taken twice.
+        Assert.True(Sandbox.Eventually(() => { lock (events) return events.FindAll(e => e == "Listen").Count == 3; }));
+        ClientSocket paused = new ClientSocket();
+        paused.Connect("127.0.0.1", 9301);
+        paused.Send(Unicode("paused "));
+        Thread.Sleep(4000);
+        Record.Exception(() => paused.Send(Unicode("message<data_end>")));
+        bool listeningAgain = Sandbox.Eventually(() => { lock (events) return events.FindAll(e => e == "Listen").Count == 4; });
+        lock (events) Assert.DoesNotContain(events, e => e.Contains("paused paused"));
+        Assert.True(listeningAgain);
+        Record.Exception(() => paused.Disconnect());
     }
 
     [Fact]

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Configuration;
 using System.IO;
 using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.ServiceModel;
 using System.Text;
@@ -127,6 +128,7 @@ public static class PrintPorts
 {
     public static readonly int ResultWithNothingListening;
     public static readonly int ResultWithOnly9100;
+    static readonly ServerSocket printer = new ServerSocket(true, false);
     public static List<string> Orders { get { return PortState.Orders; } }
 
     public static string Answer
@@ -157,7 +159,6 @@ public static class PrintPorts
         orders.Start(9100);
         Assert.True(Sandbox.Eventually(() => PortState.Listening9100));
         ResultWithOnly9100 = new OrderManager().ProcessOrder("<Orders/>");
-        ServerSocket printer = new ServerSocket(true, false);
         printer.Notify += (command, data) =>
         {
             PortState.Listening4000 = command == NotifyCommand.Listen;
@@ -165,6 +166,34 @@ public static class PrintPorts
         };
         printer.Start(4000);
         WaitListening();
+    }
+
+    /// <summary>
+    /// Runs the action while port 4000 takes a connection and resets it; then the printer listens again.
+    /// </summary>
+    public static void WhilePort4000Resets(Action action)
+    {
+        WaitListening();
+        printer.Stop();
+        TcpListener resetting = new TcpListener(IPAddress.Loopback, 4000);
+        resetting.Start();
+        resetting.BeginAcceptSocket(result =>
+        {
+            Socket socket = resetting.EndAcceptSocket(result);
+            socket.LingerState = new LingerOption(true, 0);
+            socket.Close();
+        }, null);
+        try
+        {
+            action();
+        }
+        finally
+        {
+            resetting.Stop();
+            PortState.Listening4000 = false;
+            printer.Start(4000);
+            WaitListening();
+        }
     }
 
     /// <summary>
@@ -355,7 +384,7 @@ public class FoodServerIPUpdaterTests
     }
 
     [Fact]
-    public void ProcessOrder_CountsOnlyAPrintedReplyFromPort4000_ElseTheSendTo9100()
+    public void ProcessOrder_CountsOnlyAPrintedReplyFromPort4000_ElseTheSendTo9100_AndNotADroppedReply()
     {
         Assert.Equal(0, PrintPorts.ResultWithNothingListening);
         Assert.Equal(1, PrintPorts.ResultWithOnly9100);
@@ -373,6 +402,7 @@ public class FoodServerIPUpdaterTests
         {
             PrintPorts.Answer = "Printed";
         }
+        PrintPorts.WhilePort4000Resets(() => Assert.Equal(0, new OrderManager().ProcessOrder("<Orders/>")));
         Assert.Equal(1, new OrderManager().ConnectionCheck());
     }
 }

@@ -185,7 +185,7 @@ public class RedirectPrintoutTests
     }
 
     [Fact]
-    public void OrderList_ShowsTheOrdersWrittenFromToInclusive_NewestSelectedWithItsClient()
+    public void OrderList_ShowsTheOrdersWrittenFromToInclusive_NewestSelectedWithItsClient_UntilTheUserSelects()
     {
         using (Sandbox sandbox = new Sandbox())
         {
@@ -206,6 +206,15 @@ public class RedirectPrintoutTests
                 Assert.Equal("Kostas", window.Control<TextBox>("Client").Text);
                 Assert.Equal("Street newest.xml", window.Control<TextBox>("Address").Text);
                 Assert.Equal("2106", window.Control<TextBox>("textBox1").Text);
+
+                // The user's choice stays through the next reload; only a later order takes the selection.
+                list.SelectedItems.Clear();
+                list.Items.Cast<ListViewItem>().First(item => item.Text == "first.xml").Selected = true;
+                window.Call("timer_Tick");
+                Assert.Equal(new[] { "first.xml" }, list.SelectedItems.Cast<ListViewItem>().Select(item => item.Text));
+                Order(sandbox.Folder, "arrived.xml", "Maria", today.AddMinutes(2));
+                window.Call("timer_Tick");
+                Assert.Equal(new[] { "arrived.xml" }, list.SelectedItems.Cast<ListViewItem>().Select(item => item.Text));
             }
         }
     }

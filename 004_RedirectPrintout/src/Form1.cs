@@ -20,7 +20,7 @@ namespace RedirectPrintout
         /// </summary>
         string DataFolder = "";
         /// <summary>
-        /// Latest LastWriteTime seen during the current LoadList pass.
+        /// Latest LastWriteTime seen by LoadList, kept between passes.
         /// </summary>
         DateTime MaxDateAlreadyLoaded;
 
@@ -181,7 +181,7 @@ namespace RedirectPrintout
 
             // Only the updater service is checked; when it is absent, both executables are
             // installed with -i from the application folder. Each WaitForExit keeps the installs
-            // in order, and any failure is ignored.
+            // in order, and a failure to run them is shown.
             if (!DoesServiceExist("Zaldavex Food server ip updater"))
             {
                 try
@@ -197,7 +197,9 @@ namespace RedirectPrintout
                     process2.WaitForExit();
                 }
                 catch (Exception ex)
-                { }
+                {
+                    MessageBox.Show("Installing the services failed: " + ex.Message);
+                }
             }
             // Start throws when the service is already running or does not exist. StartService
             // swallows that, so these calls are harmless on an already-running setup.
@@ -228,11 +230,12 @@ namespace RedirectPrintout
 
             DirectoryInfo directinfo = new DirectoryInfo(DataFolder);
             FileInfo[] fileinfos = directinfo.GetFiles("*.xml");
+            string selectedFile = OrderList.SelectedItems.Count > 0 ? OrderList.SelectedItems[0].Text : null;
             OrderList.Items.Clear();
-            // Reset on each pass, so the selection logic below ends on the file with the latest
-            // write time. Each reload, including every timer tick, therefore moves the selection
-            // to the newest order and drops any selection the user made.
-            MaxDateAlreadyLoaded = FromDate.Value.Date;
+            // Kept between passes, so the selection moves only to a file written later than any
+            // listed before; otherwise the order the user selected stays selected.
+            if (MaxDateAlreadyLoaded < FromDate.Value.Date)
+                MaxDateAlreadyLoaded = FromDate.Value.Date;
             
             foreach(FileInfo fl in fileinfos)
             {
@@ -262,6 +265,10 @@ namespace RedirectPrintout
                                 OrderList.SelectedItems[0].Selected = false;
                             }
                             OrderList.Items[OrderList.Items.Count - 1].Selected = true;
+                        }
+                        else if (fl.Name == selectedFile && OrderList.SelectedItems.Count == 0)
+                        {
+                            iteml.Selected = true;
                         }
                     }
                 }

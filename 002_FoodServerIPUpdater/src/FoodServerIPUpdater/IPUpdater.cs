@@ -468,6 +468,7 @@ namespace FoodServerIPUpdater
                         {
                             evntLog.Clear();
                         }
+                        evntLog.Dispose();
                     }
                     if (relayServiceOn)
                     {
@@ -490,6 +491,7 @@ namespace FoodServerIPUpdater
                         {
                             evntLog.Clear();
                         }
+                        evntLog.Dispose();
                     }
                     else
                     {
@@ -512,6 +514,7 @@ namespace FoodServerIPUpdater
                         {
                             evntLog.Clear();
                         }
+                        evntLog.Dispose();
                     }
                     relayService = FoodServerUID2;
                     if (!string.IsNullOrEmpty(relayService))
@@ -545,6 +548,7 @@ namespace FoodServerIPUpdater
                         EventLog.CreateEventSource(sourceName, logName);
                     }
                     evntLog.WriteEntry(msg, EventLogEntryType.Error);
+                    evntLog.Dispose();
 
                 }
             }
@@ -732,6 +736,7 @@ namespace FoodServerIPUpdater
             {
                 Controler.Start();
             }
+            Controler.Dispose();
 #endregion
             return;
 
@@ -770,6 +775,8 @@ namespace FoodServerIPUpdater
             catch (Exception ex)
             {
             }
+            forwardPrintOutService.Dispose();
+            ipUpdaterService.Dispose();
         }
         /// <summary>
         /// method for updating food server information
@@ -779,11 +786,14 @@ namespace FoodServerIPUpdater
         {
             // The stale entry is removed first. If a platform call below throws, the relay check
             // finds no data and treats this code as closed, while the connection data keeps its
-            // last value.
+            // last value. The dictionaries change under the relay check's lock (this).
             try
             {
-                if (FoodServersData.ContainsKey(foodServerID))
-                    FoodServersData.Remove(foodServerID);
+                lock (this)
+                {
+                    if (FoodServersData.ContainsKey(foodServerID))
+                        FoodServersData.Remove(foodServerID);
+                }
                 FoodServerConnectionData foodServerConnectionData = ServiceAlriNo.GetFoodSreverConnectionData(foodServerID);
 
                 FoodServerData foodServerData = ServiceAlriNo.GetFoodSreverData(foodServerID);
@@ -792,8 +802,11 @@ namespace FoodServerIPUpdater
                 // that is opened under the first code.
                 ServiceAlriNo.SetFoodServerRelayServiceData(foodServerID, FoodServerUID);
 
-                FoodServersData[foodServerID] = foodServerData;
-                FoodServersConnectionData[foodServerID] = foodServerConnectionData;
+                lock (this)
+                {
+                    FoodServersData[foodServerID] = foodServerData;
+                    FoodServersConnectionData[foodServerID] = foodServerConnectionData;
+                }
                 if (IpFinder.GetExternalIp() != null)
                 {
                     string external_ip = IpFinder.GetExternalIp().ToString();
@@ -836,6 +849,10 @@ namespace FoodServerIPUpdater
         }
         protected override void OnStop()
         {
+            timer.Stop();
+            ServiceBusRelayTimer.Stop();
+            InterentConnectionCheck.Stop();
+            DeactivateServicBusService();
         }
 
         protected override void Dispose(bool disposing)

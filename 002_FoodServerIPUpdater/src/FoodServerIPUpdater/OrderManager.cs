@@ -19,9 +19,9 @@ namespace FoodServerIPUpdater
         public int ProcessOrder(string ordeString)
         {
             bool success = false;
+            ClientSocket client = new ClientSocket();
             try
             {
-                ClientSocket client = new ClientSocket();
                 client.Connect("127.0.0.1", 9100);
                 byte[] data = Encoding.Unicode.GetBytes(ordeString);
                 client.Send(data);
@@ -32,6 +32,8 @@ namespace FoodServerIPUpdater
             }
             catch(Exception ex)
             {
+                // A failed send leaves the socket unconnected, so this only closes it.
+                client.Disconnect();
             }
             System.Threading.Thread.Sleep(500);
             bool opport10 = false;
@@ -49,13 +51,13 @@ namespace FoodServerIPUpdater
             if (opport10)
             {
                 success = false;
-                client10.Send(new byte[2] { 27, (byte)64 });
-                client10.Send(Encoding.Unicode.GetBytes("<data_end>"));
-                byte[] data;
-                client10.Receive(out data);
-                client10.Disconnect();
+                // A dropped connection or a failed send or receive counts as not printed.
                 try
                 {
+                    client10.Send(new byte[2] { 27, (byte)64 });
+                    client10.Send(Encoding.Unicode.GetBytes("<data_end>"));
+                    byte[] data;
+                    client10.Receive(out data);
                     string recived = Encoding.Unicode.GetString(data);
                     if (recived == "Printed")
                         success = true;
@@ -64,6 +66,7 @@ namespace FoodServerIPUpdater
                 {
                     
                 }
+                client10.Disconnect();
             }
             if (success)
                 return 1;

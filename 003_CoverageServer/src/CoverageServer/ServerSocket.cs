@@ -125,14 +125,17 @@ namespace CoverageServer
               }
             }
 
+            // The requested address when it is one of the looked-up ones, else the loopback
+            // address for a loopback server, else every interface.
+            IPAddress bindAddress = KeepGoingOnIPAddress ? IPAddress.Parse(StarOnIPAddress) : LoopBack ? localaddr : IPAddress.Any;
             IPEndPoint localEndPoint = null;
             if (!BroadCastServer)
             {
-                localEndPoint = new IPEndPoint(IPAddress.Any, _port);
+                localEndPoint = new IPEndPoint(bindAddress, _port);
             }
             else
             {
-                localEndPoint = new IPEndPoint(IPAddress.Any, _port);
+                localEndPoint = new IPEndPoint(bindAddress, _port);
             }
             
             try
@@ -180,6 +183,8 @@ namespace CoverageServer
                     {
                         ep = localEndPoint;
                         BytesRead = -1;
+                        // A wait that times out reads as nothing received, not as the last chunk again.
+                        bytesRead = 0;
                         _socket.BeginReceiveFrom(buffer, 0, buffer.Length, SocketFlags.None, ref ep, OneReceiveMessage, this);
 
                         int intTime = 300;
@@ -261,9 +266,14 @@ namespace CoverageServer
                 BytesRead = _socket.EndReceiveFrom(ar, ref ep);
             }
             }
-            catch (Exception)
-            { 
-            
+            catch (Exception ex)
+            {
+                // A failed receive ends the wait at once, as a closed connection does.
+                lock (this)
+                {
+                    ErrorMessage = ex.Message;
+                    BytesRead = 0;
+                }
             }
         }
 
@@ -288,9 +298,9 @@ namespace CoverageServer
             byte[] data = streamRead.ToArray();
                 RaiseNotifyEvent(NotifyCommand.ReceivedData, data);
             }
-            catch (Exception) 
+            catch (Exception ex)
             {
-            
+                ErrorMessage = ex.Message;
             }
         }
 
