@@ -232,9 +232,9 @@ namespace RedirectPrintout
             FileInfo[] fileinfos = directinfo.GetFiles("*.xml");
             string selectedFile = OrderList.SelectedItems.Count > 0 ? OrderList.SelectedItems[0].Text : null;
             OrderList.Items.Clear();
-            // Kept between passes, so the selection moves only to a file written later than any
-            // listed before; otherwise the order the user selected stays selected.
-            if (MaxDateAlreadyLoaded < FromDate.Value.Date)
+            // While the selected order's file is still there, the selection moves only to a file
+            // written later than any listed before; otherwise it ends on the newest file.
+            if (!fileinfos.Any(file => file.Name == selectedFile))
                 MaxDateAlreadyLoaded = FromDate.Value.Date;
             
             foreach(FileInfo fl in fileinfos)
