@@ -19,7 +19,7 @@ namespace CoverageServer
 
         private Socket _socket;
         private NotifyEventHandler _notifyEventHandler;
-        string StarOnIPAddress;
+        string StartOnIPAddress;
         public string ErrorMessage;
         bool BroadCastServer;
         public event NotifyEventHandler Notify
@@ -42,7 +42,7 @@ namespace CoverageServer
 
         public void Start(int portNumber,string ipAddress)
         {
-            StarOnIPAddress=ipAddress;
+            StartOnIPAddress=ipAddress;
             _port = portNumber;
             Stop();
             ThreadPool.QueueUserWorkItem(new WaitCallback(Listen));
@@ -112,14 +112,14 @@ namespace CoverageServer
 
             IPAddress localaddr = localhost.AddressList[0];
 
-            bool KeepGoingOnIPAddress = false;
-            if (!String.IsNullOrEmpty(StarOnIPAddress))
+            bool StartOnIPAddressFound = false;
+            if (!String.IsNullOrEmpty(StartOnIPAddress))
             {
-              foreach (IPAddress igad in localhost.AddressList)
+              foreach (IPAddress address in localhost.AddressList)
               {
-                if (igad.ToString() == StarOnIPAddress)
+                if (address.ToString() == StartOnIPAddress)
                 {
-                  KeepGoingOnIPAddress = true;
+                  StartOnIPAddressFound = true;
                   break;
                 }
               }
@@ -127,16 +127,8 @@ namespace CoverageServer
 
             // The requested address when it is one of the looked-up ones, else the loopback
             // address for a loopback server, else every interface.
-            IPAddress bindAddress = KeepGoingOnIPAddress ? IPAddress.Parse(StarOnIPAddress) : LoopBack ? localaddr : IPAddress.Any;
-            IPEndPoint localEndPoint = null;
-            if (!BroadCastServer)
-            {
-                localEndPoint = new IPEndPoint(bindAddress, _port);
-            }
-            else
-            {
-                localEndPoint = new IPEndPoint(bindAddress, _port);
-            }
+            IPAddress bindAddress = StartOnIPAddressFound ? IPAddress.Parse(StartOnIPAddress) : LoopBack ? localaddr : IPAddress.Any;
+            IPEndPoint localEndPoint = new IPEndPoint(bindAddress, _port);
             
             try
             {
@@ -175,7 +167,6 @@ namespace CoverageServer
                 {
                     bool notterminated = true;
                     int bytesRead = 0;
-                    int pendingData = 0;
                     byte[] buffer = new byte[bufferSize_];
                     MemoryStream stream = new MemoryStream();
 
@@ -219,7 +210,6 @@ namespace CoverageServer
                             {
                                 notterminated = !CheckForTerminator(stream.ToArray(), stream.Length);
                             }
-                            pendingData += bytesRead;
                         }
                         else
                         {
