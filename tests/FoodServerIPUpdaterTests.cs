@@ -50,10 +50,10 @@ public sealed class TestUpdater : IPUpdater, IDisposable
 
     public new void Dispose()
     {
-        foreach (string timer in new[] { "timer", "ServiceBusRelayTimer", "InterentConnectionCheck" })
+        foreach (string timer in new[] { "timer", "ServiceBusRelayTimer", "InternetConnectionCheck" })
             Field<System.Timers.Timer>(timer).Stop();
         Thread.Sleep(200);
-        Call("DeactivateServicBusService");
+        Call("DeactivateServiceBusService");
     }
 }
 
@@ -376,7 +376,7 @@ public class FoodServerIPUpdaterTests
         using (TestUpdater updater = new TestUpdater())
         {
             updater.Field<System.Timers.Timer>("timer").Interval = 300000;
-            updater.Call("InterentConnectionCheck_Elapsed", null, null);
+            updater.Call("InternetConnectionCheck_Elapsed", null, null);
             bool connected = sandbox.Log.Contains("InternetConnected True internet status");
             Assert.True(connected || sandbox.Log.Contains("InternetConnected False internet status  INTERNET_CONNECTION_OFFLINE"));
             Assert.Equal(connected ? 300000 : 30000, updater.Field<System.Timers.Timer>("timer").Interval);

@@ -47,7 +47,7 @@ namespace FoodServerIPUpdater
         /// </summary>
         private Dictionary<string, FoodServerConnectionData> FoodServersConnectionData = new Dictionary<string, FoodServerConnectionData>();
         //-----------timer for checking if you have internet connection --------------//
-        private System.Timers.Timer InterentConnectionCheck = new System.Timers.Timer();
+        private System.Timers.Timer InternetConnectionCheck = new System.Timers.Timer();
         /// <summary>
         /// Filled at start from the registry values FoodServerCode to FoodServerCode5. A missing
         /// value leaves the field null, and every loop over the codes skips null or empty ones.
@@ -137,10 +137,10 @@ namespace FoodServerIPUpdater
             timer.Start();
             //----------------//
             //timer for checking if you have internet connection
-            InterentConnectionCheck.Interval = TimeSpan.FromSeconds(30).TotalMilliseconds;
+            InternetConnectionCheck.Interval = TimeSpan.FromSeconds(30).TotalMilliseconds;
             // Every 30 seconds, logs the wininet connection state and adjusts the update timer.
-            InterentConnectionCheck.Elapsed += new System.Timers.ElapsedEventHandler(this.InterentConnectionCheck_Elapsed);
-            InterentConnectionCheck.Start();
+            InternetConnectionCheck.Elapsed += new System.Timers.ElapsedEventHandler(this.InternetConnectionCheck_Elapsed);
+            InternetConnectionCheck.Start();
             //-----------------------//
             try
             {
@@ -393,7 +393,7 @@ namespace FoodServerIPUpdater
         /// the next update pass to 30 seconds, so the IP is re-registered soon after the link
         /// returns.
         /// </summary>
-        private void InterentConnectionCheck_Elapsed(object sender, System.Timers.ElapsedEventArgs e)
+        private void InternetConnectionCheck_Elapsed(object sender, System.Timers.ElapsedEventArgs e)
         {
 
 
@@ -531,9 +531,9 @@ namespace FoodServerIPUpdater
                     // A single host serves all codes. It is opened when any code needs the relay
                     // and closed only when none does.
                     if (relayServiceOn && sh == null)
-                        ActivateServicBusService();
+                        ActivateServiceBusService();
                     if (!relayServiceOn && sh != null)
-                        DeactivateServicBusService();
+                        DeactivateServiceBusService();
                 }
                 catch (Exception ex)
                 {
@@ -601,7 +601,7 @@ namespace FoodServerIPUpdater
         /// <summary>
         /// starts the service bus relay service
         /// </summary>
-        private void ActivateServicBusService()
+        private void ActivateServiceBusService()
         {
             // The unlocked null check lets ticks skip the lock when the host is already open. No
             // host is opened without the first code, because the relay path is built from it.
@@ -663,7 +663,7 @@ namespace FoodServerIPUpdater
                 }
             }
         }
-        private void DeactivateServicBusService()
+        private void DeactivateServiceBusService()
         {
             lock (this)
             {
@@ -730,13 +730,13 @@ namespace FoodServerIPUpdater
                 CheckFoodServer(foodServerId);
             // Starts the printing service only if it is Stopped or StopPending. Other states such
             // as Paused are left alone.
-            ServiceController Controler = new ServiceController("Zaldavex Forward Printout");
-            if (Controler.Status.Equals(ServiceControllerStatus.Stopped) ||
-                Controler.Status.Equals(ServiceControllerStatus.StopPending))
+            ServiceController controller = new ServiceController("Zaldavex Forward Printout");
+            if (controller.Status.Equals(ServiceControllerStatus.Stopped) ||
+                controller.Status.Equals(ServiceControllerStatus.StopPending))
             {
-                Controler.Start();
+                controller.Start();
             }
-            Controler.Dispose();
+            controller.Dispose();
 #endregion
             return;
 
@@ -851,8 +851,8 @@ namespace FoodServerIPUpdater
         {
             timer.Stop();
             ServiceBusRelayTimer.Stop();
-            InterentConnectionCheck.Stop();
-            DeactivateServicBusService();
+            InternetConnectionCheck.Stop();
+            DeactivateServiceBusService();
         }
 
         protected override void Dispose(bool disposing)

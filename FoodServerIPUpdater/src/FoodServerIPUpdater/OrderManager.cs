@@ -36,37 +36,37 @@ namespace FoodServerIPUpdater
                 client.Disconnect();
             }
             System.Threading.Thread.Sleep(500);
-            bool opport10 = false;
-            ClientSocket client10 = new ClientSocket();
+            bool port4000Open = false;
+            ClientSocket client4000 = new ClientSocket();
             try
             {
-                client10.Connect("127.0.0.1", 4000);
-                opport10=true;
+                client4000.Connect("127.0.0.1", 4000);
+                port4000Open=true;
             }
             catch (Exception ex2)
             {
             }
             // If something answers on port 4000, a successful send no longer counts. Only a reply
             // of exactly "Printed" makes the result 1.
-            if (opport10)
+            if (port4000Open)
             {
                 success = false;
                 // A dropped connection or a failed send or receive counts as not printed.
                 try
                 {
-                    client10.Send(new byte[2] { 27, (byte)64 });
-                    client10.Send(Encoding.Unicode.GetBytes("<data_end>"));
+                    client4000.Send(new byte[2] { 27, 64 });
+                    client4000.Send(Encoding.Unicode.GetBytes("<data_end>"));
                     byte[] data;
-                    client10.Receive(out data);
-                    string recived = Encoding.Unicode.GetString(data);
-                    if (recived == "Printed")
+                    client4000.Receive(out data);
+                    string received = Encoding.Unicode.GetString(data);
+                    if (received == "Printed")
                         success = true;
                 }
                 catch(Exception ex)
                 {
                     
                 }
-                client10.Disconnect();
+                client4000.Disconnect();
             }
             if (success)
                 return 1;
