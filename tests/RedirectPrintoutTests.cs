@@ -130,7 +130,7 @@ public class RedirectPrintoutTests
         using (Sandbox sandbox = new Sandbox())
         using (OpenWindow window = new OpenWindow(sandbox))
         {
-            Form dialog = window.InDialog(() => window.Call("button1_Click"), "OK");
+            Form dialog = window.InDialog(() => window.Call("SelectPrinterBtn_Click"), "OK");
             Assert.NotNull(dialog);
             Assert.NotNull(sandbox.Setting("ForwardToPrinter"));
             Assert.Equal(sandbox.Setting("ForwardToPrinter"), window.Control<TextBox>("PrinterName").Text);
@@ -154,7 +154,7 @@ public class RedirectPrintoutTests
             Assert.Equal("5005", sandbox.Setting("FoodServerCode5"));
             Assert.Equal("True", sandbox.Setting("XMLData"));
 
-            window.InDialog(() => window.Call("button2_Click"), "OK", dialog =>
+            window.InDialog(() => window.Call("BrowseFolderBtn_Click"), "OK", dialog =>
             {
                 TreeView tree = OpenWindow.Controls(dialog).OfType<TreeView>().First();
                 tree.SelectedNode = tree.Nodes.Cast<TreeNode>().SelectMany(node => node.Nodes.Cast<TreeNode>()).First(node => node.Text == "Personal");
@@ -205,7 +205,7 @@ public class RedirectPrintoutTests
                 Assert.Equal("newest.xml", list.SelectedItems[0].Text);
                 Assert.Equal("Kostas", window.Control<TextBox>("Client").Text);
                 Assert.Equal("Street newest.xml", window.Control<TextBox>("Address").Text);
-                Assert.Equal("2106", window.Control<TextBox>("textBox1").Text);
+                Assert.Equal("2106", window.Control<TextBox>("Telephone").Text);
 
                 // The user's choice stays through the next reload; only a later order takes the selection.
                 list.SelectedItems.Clear();

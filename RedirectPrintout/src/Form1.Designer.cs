@@ -16,7 +16,7 @@ namespace RedirectPrintout
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            this.button1 = new System.Windows.Forms.Button();
+            this.SelectPrinterBtn = new System.Windows.Forms.Button();
             this.ForwardToPrinter = new System.Windows.Forms.Label();
             this.PrinterName = new System.Windows.Forms.TextBox();
             this.label1 = new System.Windows.Forms.Label();
@@ -44,7 +44,7 @@ namespace RedirectPrintout
             this.OrderDate = new System.Windows.Forms.ColumnHeader();
             this.label10 = new System.Windows.Forms.Label();
             this.FolderPath = new System.Windows.Forms.TextBox();
-            this.button2 = new System.Windows.Forms.Button();
+            this.BrowseFolderBtn = new System.Windows.Forms.Button();
             this.BrowseForFolder = new System.Windows.Forms.FolderBrowserDialog();
             this.MenuInTray = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.printMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -57,7 +57,7 @@ namespace RedirectPrintout
             this.label9 = new System.Windows.Forms.Label();
             this.Address = new System.Windows.Forms.TextBox();
             this.label11 = new System.Windows.Forms.Label();
-            this.textBox1 = new System.Windows.Forms.TextBox();
+            this.Telephone = new System.Windows.Forms.TextBox();
             this.label12 = new System.Windows.Forms.Label();
             this.FromDate = new System.Windows.Forms.DateTimePicker();
             this.ToDate = new System.Windows.Forms.DateTimePicker();
@@ -65,15 +65,15 @@ namespace RedirectPrintout
             this.MenuInTray.SuspendLayout();
             this.SuspendLayout();
             // 
-            // button1
+            // SelectPrinterBtn
             // 
-            this.button1.Location = new System.Drawing.Point(244, 11);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(25, 23);
-            this.button1.TabIndex = 0;
-            this.button1.Text = "...";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.button1_Click);
+            this.SelectPrinterBtn.Location = new System.Drawing.Point(244, 11);
+            this.SelectPrinterBtn.Name = "SelectPrinterBtn";
+            this.SelectPrinterBtn.Size = new System.Drawing.Size(25, 23);
+            this.SelectPrinterBtn.TabIndex = 0;
+            this.SelectPrinterBtn.Text = "...";
+            this.SelectPrinterBtn.UseVisualStyleBackColor = true;
+            this.SelectPrinterBtn.Click += new System.EventHandler(this.SelectPrinterBtn_Click);
             // 
             // ForwardToPrinter
             // 
@@ -309,15 +309,15 @@ namespace RedirectPrintout
             this.FolderPath.Size = new System.Drawing.Size(400, 20);
             this.FolderPath.TabIndex = 28;
             // 
-            // button2
+            // BrowseFolderBtn
             // 
-            this.button2.Location = new System.Drawing.Point(510, 173);
-            this.button2.Name = "button2";
-            this.button2.Size = new System.Drawing.Size(25, 23);
-            this.button2.TabIndex = 30;
-            this.button2.Text = "...";
-            this.button2.UseVisualStyleBackColor = true;
-            this.button2.Click += new System.EventHandler(this.button2_Click);
+            this.BrowseFolderBtn.Location = new System.Drawing.Point(510, 173);
+            this.BrowseFolderBtn.Name = "BrowseFolderBtn";
+            this.BrowseFolderBtn.Size = new System.Drawing.Size(25, 23);
+            this.BrowseFolderBtn.TabIndex = 30;
+            this.BrowseFolderBtn.Text = "...";
+            this.BrowseFolderBtn.UseVisualStyleBackColor = true;
+            this.BrowseFolderBtn.Click += new System.EventHandler(this.BrowseFolderBtn_Click);
             // 
             // MenuInTray
             // 
@@ -404,13 +404,13 @@ namespace RedirectPrintout
             this.label11.TabIndex = 35;
             this.label11.Text = "Address";
             // 
-            // textBox1
+            // Telephone
             // 
-            this.textBox1.Location = new System.Drawing.Point(323, 340);
-            this.textBox1.Multiline = true;
-            this.textBox1.Name = "textBox1";
-            this.textBox1.Size = new System.Drawing.Size(212, 20);
-            this.textBox1.TabIndex = 38;
+            this.Telephone.Location = new System.Drawing.Point(323, 340);
+            this.Telephone.Multiline = true;
+            this.Telephone.Name = "Telephone";
+            this.Telephone.Size = new System.Drawing.Size(212, 20);
+            this.Telephone.TabIndex = 38;
             // 
             // label12
             // 
@@ -454,7 +454,7 @@ namespace RedirectPrintout
             this.Controls.Add(this.RemoveBtn);
             this.Controls.Add(this.ToDate);
             this.Controls.Add(this.FromDate);
-            this.Controls.Add(this.textBox1);
+            this.Controls.Add(this.Telephone);
             this.Controls.Add(this.label12);
             this.Controls.Add(this.Address);
             this.Controls.Add(this.label11);
@@ -462,7 +462,7 @@ namespace RedirectPrintout
             this.Controls.Add(this.label9);
             this.Controls.Add(this.Margins);
             this.Controls.Add(this.PrintBtn);
-            this.Controls.Add(this.button2);
+            this.Controls.Add(this.BrowseFolderBtn);
             this.Controls.Add(this.label10);
             this.Controls.Add(this.FolderPath);
             this.Controls.Add(this.OrderList);
@@ -487,7 +487,7 @@ namespace RedirectPrintout
             this.Controls.Add(this.label1);
             this.Controls.Add(this.PrinterName);
             this.Controls.Add(this.ForwardToPrinter);
-            this.Controls.Add(this.button1);
+            this.Controls.Add(this.SelectPrinterBtn);
             this.MaximizeBox = false;
             this.MaximumSize = new System.Drawing.Size(562, 542);
             this.Name = "Form1";
@@ -502,7 +502,7 @@ namespace RedirectPrintout
 
         }
 
-        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.Button SelectPrinterBtn;
         private System.Windows.Forms.Label ForwardToPrinter;
         private System.Windows.Forms.TextBox PrinterName;
         private System.Windows.Forms.Label label1;
@@ -530,7 +530,7 @@ namespace RedirectPrintout
         private System.Windows.Forms.ColumnHeader OrderDate;
         private System.Windows.Forms.Label label10;
         private System.Windows.Forms.TextBox FolderPath;
-        private System.Windows.Forms.Button button2;
+        private System.Windows.Forms.Button BrowseFolderBtn;
         private System.Windows.Forms.FolderBrowserDialog BrowseForFolder;
         private System.Windows.Forms.ContextMenuStrip MenuInTray;
         private System.Windows.Forms.NotifyIcon MinimizeIcon;
@@ -543,7 +543,7 @@ namespace RedirectPrintout
         private System.Windows.Forms.Label label9;
         private System.Windows.Forms.TextBox Address;
         private System.Windows.Forms.Label label11;
-        private System.Windows.Forms.TextBox textBox1;
+        private System.Windows.Forms.TextBox Telephone;
         private System.Windows.Forms.Label label12;
         private System.Windows.Forms.DateTimePicker FromDate;
         private System.Windows.Forms.DateTimePicker ToDate;

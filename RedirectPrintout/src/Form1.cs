@@ -29,7 +29,7 @@ namespace RedirectPrintout
             InitializeComponent();
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void SelectPrinterBtn_Click(object sender, EventArgs e)
         {
             // Opens the settings key writable and creates it when the open yields null. Every
             // handler below repeats this pattern.
@@ -177,7 +177,7 @@ namespace RedirectPrintout
             {
                 Directory.CreateDirectory(DataFolder);
             }
-            DirectoryInfo directorinfo = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+            DirectoryInfo directoryInfo = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
 
             // Only the updater service is checked; when it is absent, both executables are
             // installed with -i from the application folder. Each WaitForExit keeps the installs
@@ -187,12 +187,12 @@ namespace RedirectPrintout
                 try
                 {
                     Process process = new Process();
-                    process.StartInfo = new ProcessStartInfo(directorinfo.ToString() + "\\ForwardPrinting.exe", "-i");
+                    process.StartInfo = new ProcessStartInfo(directoryInfo.ToString() + "\\ForwardPrinting.exe", "-i");
                     process.Start();
                     process.WaitForExit();
 
                     Process process2 = new Process();
-                    process2.StartInfo = new ProcessStartInfo(directorinfo.ToString() + "\\FoodServerIPUpdater.exe", "-i");
+                    process2.StartInfo = new ProcessStartInfo(directoryInfo.ToString() + "\\FoodServerIPUpdater.exe", "-i");
                     process2.Start();
                     process2.WaitForExit();
                 }
@@ -228,8 +228,8 @@ namespace RedirectPrintout
         private void LoadList()
         {
 
-            DirectoryInfo directinfo = new DirectoryInfo(DataFolder);
-            FileInfo[] fileinfos = directinfo.GetFiles("*.xml");
+            DirectoryInfo directoryInfo = new DirectoryInfo(DataFolder);
+            FileInfo[] fileinfos = directoryInfo.GetFiles("*.xml");
             string selectedFile = OrderList.SelectedItems.Count > 0 ? OrderList.SelectedItems[0].Text : null;
             OrderList.Items.Clear();
             // While the selected order's file is still there, the selection moves only to a file
@@ -246,17 +246,17 @@ namespace RedirectPrintout
                     {
                         System.Xml.XmlDocument doc = new XmlDocument();
                         doc.Load(fl.FullName);
-                        ListViewItem iteml = new ListViewItem();
-                        iteml.Text = fl.Name;
+                        ListViewItem item = new ListViewItem();
+                        item.Text = fl.Name;
                         // Columns are Code (file name), Client (the order's ClientName) and Date
                         // (write time in the current culture).
                         XmlNode clientName = doc.DocumentElement.SelectSingleNode("Order/@ClientName");
-                        iteml.SubItems.Add(clientName == null ? "" : clientName.Value);
-                        iteml.SubItems.Add(dt.ToString());
+                        item.SubItems.Add(clientName == null ? "" : clientName.Value);
+                        item.SubItems.Add(dt.ToString());
                         // The parsed document is kept on the item. PrintBtn_Click and
                         // OrderList_SelectedIndexChanged read it from here rather than from disk.
-                        iteml.Tag = doc;
-                        OrderList.Items.Add(iteml);
+                        item.Tag = doc;
+                        OrderList.Items.Add(item);
                         if (fl.LastWriteTime > MaxDateAlreadyLoaded)
                         {
                             MaxDateAlreadyLoaded = fl.LastWriteTime;
@@ -268,7 +268,7 @@ namespace RedirectPrintout
                         }
                         else if (fl.Name == selectedFile && OrderList.SelectedItems.Count == 0)
                         {
-                            iteml.Selected = true;
+                            item.Selected = true;
                         }
                     }
                 }
@@ -304,14 +304,12 @@ namespace RedirectPrintout
             while (n != -1)
             {
                 x = DecimalChars.Substring(startPos, n - startPos);
-                Convert.ToInt32(x);
                 char cR = Convert.ToChar(Convert.ToInt32(x));
                 startPos = n + 1;
                 n = DecimalChars.IndexOf(" ", startPos);
                 r += cR;
             }
             x = DecimalChars.Substring(startPos, DecimalChars.Length - startPos);
-            Convert.ToInt32(x);
             char cRn = Convert.ToChar(Convert.ToInt32(x));
 
             r += cRn;
@@ -366,8 +364,6 @@ namespace RedirectPrintout
         private void StopService(string ServiceName)
         {
             ServiceController ctrl = new ServiceController(ServiceName);
-            int millisec1 = Environment.TickCount;
-            TimeSpan timeout = TimeSpan.FromMilliseconds(15000);
             try
             {
                 ctrl.Stop();
@@ -505,7 +501,7 @@ namespace RedirectPrintout
         /// Persists the folder before switching DataFolder. The next timer tick lists orders from
         /// the new folder.
         /// </summary>
-        private void button2_Click(object sender, EventArgs e)
+        private void BrowseFolderBtn_Click(object sender, EventArgs e)
         {
             BrowseForFolder.ShowNewFolderButton = true;
             BrowseForFolder.SelectedPath = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles);
@@ -649,7 +645,7 @@ namespace RedirectPrintout
 
                 Client.Text = ele.GetAttribute("ClientName");
                 Address.Text= ele.GetAttribute("Address");
-                textBox1.Text = ele.GetAttribute("Phone");
+                Telephone.Text = ele.GetAttribute("Phone");
             }
         }
 
